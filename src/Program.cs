@@ -9,8 +9,8 @@ namespace Angular4AppConfigUpdate
     {
         static void Main( string[] args )
         {
-            // Exits silently unless a file and at least two values are given.
-            if ( args.Length < 3 ) return;
+            // Exits silently unless a file and at least one value are given.
+            if ( args.Length < 2 ) return;
             var filename = args[0];
             if ( !File.Exists( filename ) ) return;
 
