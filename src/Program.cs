@@ -27,7 +27,7 @@ namespace Angular4AppConfigUpdate
             for ( int i = 0; i < counted; i++ )       
                 config = Regex.Replace( config
                     , string.Format( @"""{0}""\s*:\s*"".*?""", matches[i] )
-                    , string.Format( @"""{0}"": ""{1}""", matches[i], args[i+1] ) );
+                    , string.Format( @"""{0}"": ""{1}""", matches[i], args[i+1] ).Replace( "$", "$$" ) );
 
 
             using ( var sw = new StreamWriter( filename ) )
